@@ -17,7 +17,7 @@ namespace ADAMInstanceConfigurator
                 // throws.
                 string instanceDN = args[0].Split('/')[1];
                 string port = args[1].Split('/')[1];
-                string adminPwd = args[2].Split('/')[1];
+                string adminPwd = args[2].Split(new[] { '/' }, 2)[1];
                 string bindString = string.Format("LDAP://localhost:{0}/{1}", port, instanceDN);
                 string adminEmail = string.Format("admin@{0}", instanceDN.Split('=')[1]);
                 string defaultEmail = string.Format("admin@{0}.com", instanceDN.Split('=')[1]);
