@@ -15,7 +15,7 @@ namespace ADAMInstanceConfigurator
                 // Each argument must carry a slash prefix; the value is the text after the first
                 // slash, so "/O=Contoso" yields "O=Contoso" and an argument without a slash
                 // throws.
-                string instanceDN = args[0].Split('/')[1];
+                string instanceDN = args[0].Split(new[] { '/' }, 2)[1];
                 string port = args[1].Split('/')[1];
                 string adminPwd = args[2].Split(new[] { '/' }, 2)[1];
                 string bindString = string.Format("LDAP://localhost:{0}/{1}", port, instanceDN);
